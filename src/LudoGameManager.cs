@@ -128,6 +128,7 @@ public class LudoGameManager
 	public void RequestInterstitial()
 	{		
 		interstitial = new InterstitialAd (adUnitIdInter);
+		interstitial.OnAdClosed += HandleOnAdClosed;
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request); 	
 	}
