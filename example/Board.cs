@@ -28,7 +28,11 @@ public class Board {
 	public readonly List<GameObject> panels = new List<GameObject>();
 	public readonly List<Text> texts = new List<Text>();
 
-	public static void Main () {
+	/* A number given seeds Unity's Random, so that the same commands play the same game */
+	public static void Main (string[] args) {
+		if (args.Length > 0) {
+			UnityEngine.Random.InitState (int.Parse (args[0]));
+		}
 		SetUpManager ();
 		Board board = Build ();
 		Console.WriteLine (board.Describe ());
