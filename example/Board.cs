@@ -134,9 +134,10 @@ public class Board {
 	public Board Command (string line) {
 		string[] words = line.Split (new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		string verb = words.Length > 0 ? words[0] : string.Empty;
-		if (verb == "click" && words.Length == 2 && grid != null &&
-			typeof(Grid).GetMethod (words[1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null) {
-			typeof(Grid).GetMethod (words[1], Type.EmptyTypes).Invoke (grid, BindingFlags.DoNotWrapExceptions, null, null, null);
+		MethodInfo button = words.Length == 2 ?
+			typeof(Grid).GetMethod (words[1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) : null;
+		if (verb == "click" && button != null && grid != null) {
+			button.Invoke (grid, BindingFlags.DoNotWrapExceptions, null, null, null);
 		} else if (verb == "touch" && words.Length == 3) {
 			Input.touchCount = 1;
 			Input.mousePosition = new Vector3 (Number (words[1]), Number (words[2]), 0f);

@@ -416,8 +416,9 @@ namespace UnityEngine {
 		internal static void Call (GameObject[] objects, string method) {
 			foreach (GameObject gameObject in objects) {
 				foreach (Component component in gameObject.components.ToArray()) {
-					MethodInfo info = component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-					if (component is MonoBehaviour && component != null && info != null) {
+					MethodInfo info = component is MonoBehaviour && component != null ?
+						component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+					if (info != null) {
 						info.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
 					}
 				}
