@@ -291,13 +291,35 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// Keeps ints by key for the run.
+	/// Keeps ints by key in one plain file beside the build, a "key=value" line each, as Unity keeps
+	/// them on the player's machine: read at first use, written whenever a value is set.
 	/// </summary>
 	public static class PlayerPrefs {
-		static readonly Dictionary<string, int> values = new Dictionary<string, int>();
+		static readonly string file = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+		static readonly Dictionary<string, int> values = Read();
+
+		static Dictionary<string, int> Read () {
+			Dictionary<string, int> read = new Dictionary<string, int>();
+			if (File.Exists(file)) {
+				foreach (string line in File.ReadAllLines(file)) {
+					int split = line.LastIndexOf('=');
+					read[line.Substring(0, split)] = int.Parse(line.Substring(split + 1));
+				}
+			}
+			return read;
+		}
+
+		static void Write () {
+			List<string> lines = new List<string>();
+			foreach (KeyValuePair<string, int> pair in values) {
+				lines.Add(pair.Key + "=" + pair.Value);
+			}
+			File.WriteAllLines(file, lines);
+		}
 
 		public static void SetInt (string key, int value) {
 			values[key] = value;
+			Write();
 		}
 
 		public static int GetInt (string key) {
@@ -312,6 +334,7 @@ namespace UnityEngine {
 
 		public static void DeleteAll () {
 			values.Clear();
+			Write();
 		}
 	}
 
