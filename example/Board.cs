@@ -3,6 +3,7 @@
 // loads them (every Awake, then every Start), then reads commands from standard input, one a line,
 // and prints what the screen shows after each:
 //   click METHOD   a button press, calling that public method of Grid as the scene's buttons do
+//                  (throwDice only while one of its throw buttons is on show)
 //   touch X Z      a one-frame tap at that board point
 //   back           the back key (Escape) for one frame
 //   wait SECONDS   that much time, frame by frame (simulated, not slept)
@@ -137,7 +138,12 @@ public class Board {
 		MethodInfo button = words.Length == 2 ?
 			typeof(Grid).GetMethod (words[1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) : null;
 		if (verb == "click" && button != null && grid != null) {
-			button.Invoke (grid, BindingFlags.DoNotWrapExceptions, null, null, null);
+			// A hidden button takes no click
+			if (button.Name == "throwDice" && !grid.throwDiceButton.active && !grid.throwDiceButtonInv.active && !grid.throwDiceButtonRobot.active) {
+				Console.WriteLine ("the throw button is not on show");
+			} else {
+				button.Invoke (grid, BindingFlags.DoNotWrapExceptions, null, null, null);
+			}
 		} else if (verb == "touch" && words.Length == 3) {
 			Input.touchCount = 1;
 			Input.mousePosition = new Vector3 (Number (words[1]), Number (words[2]), 0f);
@@ -195,9 +201,21 @@ public class Board {
 				}
 			}
 		}
+		if (sound != null) {
+			screen.Append ("\nmusic: " + (sound.musicSource.isPlaying ? "playing" : "stopped"));
+			if (sound.efxSource.isPlaying) {
+				// The effect is over before the next command
+				screen.Append ("\neffect heard: " + sound.efxSource.clip.name);
+				sound.efxSource.Stop ();
+			}
+		}
 		foreach (Ad ad in Ad.onScreen) {
 			BannerView banner = ad as BannerView;
 			screen.Append ("\nad on show: " + ad.GetType ().Name + " " + banner.size.width + "x" + banner.size.height + " at " + banner.position);
+		}
+		if (InterstitialAd.lastShown != null) {
+			screen.Append ("\ninterstitial shown and closed");
+			InterstitialAd.lastShown = null;
 		}
 		if (PlayGamesPlatform.Instance.screen != null) {
 			// The player closes the service's screen again

@@ -1,7 +1,8 @@
 // Stand-in for Google Mobile Ads (GoogleMobileAds.Api), which is not on these machines: only the
 // members that src/ calls, with no network. LoadAd loads; a banner then shows at its position
 // until destroyed. An interstitial shows on Show, is closed at once and raises OnAdClosed.
-// Ad and its list onScreen belong to the stand-in: they tell the host what is on show.
+// Ad, its list onScreen and InterstitialAd.lastShown belong to the stand-in: they tell the host
+// what is on show and which interstitial was shown.
 using System;
 using System.Collections.Generic;
 
@@ -74,6 +75,10 @@ namespace GoogleMobileAds.Api {
 	public class InterstitialAd : Ad {
 		public event EventHandler<EventArgs> OnAdClosed;
 		public bool shown;
+		/// <summary>
+		/// The interstitial shown last; the host clears it once it has told so.
+		/// </summary>
+		public static InterstitialAd lastShown;
 
 		public InterstitialAd (string adUnitId) : base(adUnitId) {
 		}
@@ -88,6 +93,7 @@ namespace GoogleMobileAds.Api {
 
 		public void Show () {
 			shown = true;
+			lastShown = this;
 			if (OnAdClosed != null) {
 				OnAdClosed(this, EventArgs.Empty);
 			}

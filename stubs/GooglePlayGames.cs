@@ -2,7 +2,7 @@
 // not on these machines: only the members that src/ calls. Sign-in succeeds as a local player
 // unless the environment variable PLAY_GAMES_REFUSE_SIGN_IN is set, as for a player who cancels
 // or is offline. Scores, achievement steps and event counts are kept in memory per id while
-// signed in; the achievements and leaderboard screens only record that they were opened.
+// signed in; the achievements and leaderboard screens show what is kept.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -42,12 +42,25 @@ namespace GooglePlayGames {
 			localUser.authenticated = false;
 		}
 
+		/// <summary>
+		/// Each achievement with its steps, and its progress where reported.
+		/// </summary>
 		public void ShowAchievementsUI () {
-			screen = "achievements";
+			SortedSet<string> ids = new SortedSet<string>(achievementSteps.Keys);
+			ids.UnionWith(achievementProgress.Keys);
+			screen = ids.Count == 0 ? "achievements: none yet" : "achievements:";
+			foreach (string id in ids) {
+				int steps;
+				achievementSteps.TryGetValue(id, out steps);
+				screen += " " + id + " steps " + steps + (achievementProgress.ContainsKey(id) ? " progress " + achievementProgress[id] + "%" : "") + ";";
+			}
 		}
 
+		/// <summary>
+		/// The player's kept score.
+		/// </summary>
 		public void ShowLeaderboardUI (string leaderboardId) {
-			screen = "leaderboard " + leaderboardId;
+			screen = "leaderboard " + leaderboardId + ": " + (scores.ContainsKey(leaderboardId) ? "your score " + scores[leaderboardId] : "no score yet");
 		}
 
 		public void ReportProgress (string achievementId, double progress, Action<bool> callback) {

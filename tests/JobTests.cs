@@ -335,7 +335,7 @@ public class JobTests {
 		Assert.False (board.grid.notConnectedACPanel.active);
 		Assert.True (Social.localUser.authenticated);
 		board.Command ("click SignInAchievements");
-		Assert.Equal ("achievements", PlayGamesPlatform.Instance.screen);
+		Assert.Equal ("achievements: none yet", PlayGamesPlatform.Instance.screen);
 
 		board.Command ("click SignIn");
 		board.Command ("click showLeaderboard");
@@ -343,7 +343,7 @@ public class JobTests {
 		board.Command ("click closeNotConnectedLBPanel");
 		Assert.False (board.grid.notConnectedLBPanel.active);
 		board.Command ("click SignInLeaderBoard");
-		Assert.Equal ("leaderboard YOUR_LEADERBOARD_ID", PlayGamesPlatform.Instance.screen);
+		Assert.Equal ("leaderboard YOUR_LEADERBOARD_ID: no score yet", PlayGamesPlatform.Instance.screen);
 
 		GM.updateLeaderBoard ();
 		GM.getLeaderboardScore ();
