@@ -1667,6 +1667,8 @@ public class Grid : MonoBehaviour {
 		GM.numberOfPawns = 0;
 		int numberOfPawns = 0;
 		int i = 0, j = 0;
+		// This call's own occupant table: another rearrange may refill GM's while this one waits.
+		int[,] pawnInBox = new int[16, 2];
 
 		if(		GM.playerPath[player, boxNumber] == GM.playerPath[0, 1] || 
 			    GM.playerPath[player, boxNumber] == GM.playerPath[0, 5] || 
@@ -1681,14 +1683,14 @@ public class Grid : MonoBehaviour {
 			for(int playerNumber = 0; playerNumber < 4; playerNumber++) {
 					for(int pawnNumber = 0; pawnNumber < 4; pawnNumber++) {
 						// Records each occupant's seat and pawn in pawnInBox row i.
-						// GM.numberOfPawns ends as the occupant count, which selects the offset
+						// i and GM.numberOfPawns end as the occupant count; i selects the offset
 						// row.
 						if(GM.playerPath[player, boxNumber] == GM.playerPath[playerNumber, GM.boxNumber[playerNumber, pawnNumber]] &&
 							GM.newPawn[playerNumber, pawnNumber] != null) {
 							/* Capturing the details of the pawn which are residing at the destination point */
-							GM.pawnInBox[i, j] = playerNumber;
+							pawnInBox[i, j] = playerNumber;
 							j = j + 1; 
-							GM.pawnInBox[i, j] = pawnNumber;
+							pawnInBox[i, j] = pawnNumber;
 							j = 0;
 							i = i + 1;
 							GM.numberOfPawns = GM.numberOfPawns + 1;
@@ -1696,8 +1698,8 @@ public class Grid : MonoBehaviour {
 					}
 				}
 				if(GM.numberOfPawns > 1) {
-					while(numberOfPawns < GM.numberOfPawns) {
-						if(GM.pawnInBox[numberOfPawns, 0] >= 0) {
+					while(numberOfPawns < i) {
+						if(pawnInBox[numberOfPawns, 0] >= 0) {
 						if(boxNumber == 1) {
 							yield return new WaitForSeconds(0.3f);
 						} else {
@@ -1707,29 +1709,29 @@ public class Grid : MonoBehaviour {
 						}
 						/* Move the pawn towards the given position */
 						do {
-							GM.newPawn[GM.pawnInBox[numberOfPawns, 0], GM.pawnInBox[numberOfPawns, 1]].transform.position = 
+							GM.newPawn[pawnInBox[numberOfPawns, 0], pawnInBox[numberOfPawns, 1]].transform.position = 
 							Vector3.MoveTowards(
-								GM.newPawn[GM.pawnInBox[numberOfPawns, 0], GM.pawnInBox[numberOfPawns, 1]].transform.position, 
+								GM.newPawn[pawnInBox[numberOfPawns, 0], pawnInBox[numberOfPawns, 1]].transform.position, 
 								GM.playerPath[player, boxNumber],
 								GM.step);
-						} while (Vector3.Distance(GM.newPawn[GM.pawnInBox[numberOfPawns, 0], GM.pawnInBox[numberOfPawns, 1]].transform.position, 
+						} while (Vector3.Distance(GM.newPawn[pawnInBox[numberOfPawns, 0], pawnInBox[numberOfPawns, 1]].transform.position, 
 							GM.playerPath[player, boxNumber]) > 0.00001f);
 						
 							/* Adjust the variables state after the move */
-						GM.pawnPos[GM.pawnInBox[numberOfPawns, 0], GM.pawnInBox[numberOfPawns, 1]] = GM.playerPath[player, boxNumber];
-						tempPos = GM.pawnPos[GM.pawnInBox[numberOfPawns, 0], GM.pawnInBox[numberOfPawns, 1]] + GM.tempAddPawnPos[GM.numberOfPawns, numberOfPawns];
+						GM.pawnPos[pawnInBox[numberOfPawns, 0], pawnInBox[numberOfPawns, 1]] = GM.playerPath[player, boxNumber];
+						tempPos = GM.pawnPos[pawnInBox[numberOfPawns, 0], pawnInBox[numberOfPawns, 1]] + GM.tempAddPawnPos[i, numberOfPawns];
 						
 						do {
-							GM.newPawn[GM.pawnInBox[numberOfPawns, 0], GM.pawnInBox[numberOfPawns, 1]].transform.position = 
+							GM.newPawn[pawnInBox[numberOfPawns, 0], pawnInBox[numberOfPawns, 1]].transform.position = 
 								Vector3.MoveTowards(
-									GM.newPawn[GM.pawnInBox[numberOfPawns, 0], GM.pawnInBox[numberOfPawns, 1]].transform.position, 
+									GM.newPawn[pawnInBox[numberOfPawns, 0], pawnInBox[numberOfPawns, 1]].transform.position, 
 									tempPos,
 									GM.step);
-						} while (Vector3.Distance(GM.newPawn[GM.pawnInBox[numberOfPawns, 0], GM.pawnInBox[numberOfPawns, 1]].transform.position, 
+						} while (Vector3.Distance(GM.newPawn[pawnInBox[numberOfPawns, 0], pawnInBox[numberOfPawns, 1]].transform.position, 
 							tempPos) > 0.00001f);
 						
 						/* Adjust the variables state after the move */
-						GM.pawnPos[GM.pawnInBox[numberOfPawns, 0], GM.pawnInBox[numberOfPawns, 1]] = GM.newPawn[GM.pawnInBox[numberOfPawns, 0], GM.pawnInBox[numberOfPawns, 1]].transform.position;
+						GM.pawnPos[pawnInBox[numberOfPawns, 0], pawnInBox[numberOfPawns, 1]] = GM.newPawn[pawnInBox[numberOfPawns, 0], pawnInBox[numberOfPawns, 1]].transform.position;
 						tempPos = new Vector3(0f, 0f, 0f);
 					}
 					/* Loop counter */
@@ -2073,7 +2075,7 @@ public class Grid : MonoBehaviour {
 		GM.tempAddPawnPos [6, 2] = new Vector3 (0.5f, 0f, 0.5f);
 		GM.tempAddPawnPos [6, 3] = new Vector3 (0f, 0f, -0.5f);
 		GM.tempAddPawnPos [6, 4] = new Vector3 (-0.5f, 0f, 0f);
-		GM.tempAddPawnPos [6, 5] = new Vector3 (-0.5f, 0f, -0.5f);
+		GM.tempAddPawnPos [6, 5] = new Vector3 (0.5f, 0f, -0.5f);
 
 		GM.tempAddPawnPos [7, 0] = new Vector3 (-0.5f, 0f, 0.5f);
 		GM.tempAddPawnPos [7, 1] = new Vector3 (-0.5f, 0f, -0.5f);

@@ -42,6 +42,7 @@ public class LudoGameManager
 	private AdSize bottomSmallAdSize = new AdSize (468, 60);
 	private AdSize rightAdSize = new AdSize (50, 300);
 	private AdSize leftAdSize = new AdSize (50, 300);
+	private AdRequest.Builder adRequestBuilder = new AdRequest.Builder();	//every ad request is built here, so test devices added to it reach every later load
 	public int freeDiceTurn;
 	public BannerView bottomBannerView,bottomSmallBanner;
 	public NativeExpressAdView nativeExpressAdView;
@@ -129,24 +130,24 @@ public class LudoGameManager
 	{		
 		interstitial = new InterstitialAd (adUnitIdInter);
 		interstitial.OnAdClosed += HandleOnAdClosed;
-		AdRequest request = new AdRequest.Builder().Build();
+		AdRequest request = adRequestBuilder.Build();
 		interstitial.LoadAd(request); 	
 	}
 
 	public void displayBottomBanner(){
 		bottomBannerView = new BannerView (adUnitId, bottomAdSize, AdPosition.Bottom);
-		AdRequest request = new AdRequest.Builder().Build();
+		AdRequest request = adRequestBuilder.Build();
 		bottomBannerView.LoadAd(request);
 	}
 	public void displayBottomSmallBanner(){
 		bottomSmallBanner = new BannerView (adUnitId, bottomSmallAdSize, AdPosition.Bottom);
-		AdRequest request = new AdRequest.Builder().Build();
+		AdRequest request = adRequestBuilder.Build();
 		bottomSmallBanner.LoadAd(request);
 	}
 	public void RequestNativeExpressAdView()
 	{		
 		nativeExpressAdView = new NativeExpressAdView(adUnitId, bottomAdSize, AdPosition.Bottom);
-		nativeExpressAdView.LoadAd(new AdRequest.Builder().Build());
+		nativeExpressAdView.LoadAd(adRequestBuilder.Build());
 	}
 		
 	public void HandleOnAdClosed(object sender, EventArgs args)
@@ -174,7 +175,7 @@ public class LudoGameManager
 	}
 
 	public void AddTestAndroidDevice(){
-		AdRequest request = new AdRequest.Builder()
+		AdRequest request = adRequestBuilder
 			.AddTestDevice(AdRequest.TestDeviceSimulator)
 			.AddTestDevice("YOUR_TEST_DEVICE_ID")
 			.Build();
@@ -364,10 +365,11 @@ public class LudoGameManager
 
 	public void getLeaderboardScore()
 	{
-		// Player-centred with one row, so only the signed-in player's own entry is fetched.
+		// Player-centred with one row, so only the signed-in player's own entry is fetched. A
+		// player with no score posted yet has no entry, and the score string is left empty.
 		PlayGamesPlatform.Instance.LoadScores("YOUR_LEADERBOARD_ID",
 			LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (LeaderboardScoreData data) => {
-			playerStringScore = data.PlayerScore.formattedValue;
+			playerStringScore = data.PlayerScore != null ? data.PlayerScore.formattedValue : string.Empty;
 		});
 	}
 

@@ -87,13 +87,14 @@ namespace GooglePlayGames {
 		}
 
 		/// <summary>
-		/// Only the player's own score is kept, so every start and row count reads it.
+		/// Only the player's own score is kept, so every start and row count reads it; a player
+		/// with no score kept has no PlayerScore, as on the service.
 		/// </summary>
 		public void LoadScores (string leaderboardId, LeaderboardStart start, int rowCount, LeaderboardCollection collection,
 			LeaderboardTimeSpan timeSpan, Action<LeaderboardScoreData> callback) {
 			long score;
-			scores.TryGetValue(leaderboardId, out score);
-			callback(new LeaderboardScoreData { PlayerScore = new Score { formattedValue = score.ToString() } });
+			bool kept = scores.TryGetValue(leaderboardId, out score);
+			callback(new LeaderboardScoreData { PlayerScore = kept ? new Score { formattedValue = score.ToString() } : null });
 		}
 	}
 }

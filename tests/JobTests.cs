@@ -122,6 +122,25 @@ public class JobTests {
 		Assert.Equal ("Player 1, It's your free move", board.grid.throwDiceName.text);
 		Assert.True (board.grid.throwDiceButton.active);
 		Assert.Equal (0, GM.freeDiceTurn);
+
+		// Six pawns on a safe square are still spread apart while the next seat releases a pawn
+		board = Game.Start (false, () => GM.player[2, 0] = "H");
+		for (int pawn = 0; pawn < 3; pawn++) {
+			Game.Place (0, pawn, 5);
+		}
+		Game.Place (0, 3, 2);
+		Game.Place (2, 0, 13);		// seat 3's box 13 is seat 1's safe box 5
+		Game.Place (2, 1, 13);
+		Game.Throw (board, 3);
+		Game.Touch (board, 3, 2.1f);
+		Game.Throw (board, 4);
+		Game.Touch (board, 2, 6f);
+		Assert.Equal (1, GM.boxNumber[2, 2]);
+		List<Vector3> spots = new List<Vector3> ();
+		foreach (GameObject pawn in new GameObject[] { GM.newPawn[0, 0], GM.newPawn[0, 1], GM.newPawn[0, 2], GM.newPawn[0, 3], GM.newPawn[2, 0], GM.newPawn[2, 1] }) {
+			Assert.DoesNotContain (pawn.transform.position, spots);
+			spots.Add (pawn.transform.position);
+		}
 	}
 
 	[Fact]
