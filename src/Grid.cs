@@ -1836,7 +1836,7 @@ public class Grid : MonoBehaviour {
 		StartCoroutine(startBlinks(0));
 
 		// Touching also resumes a paused game.
-		if(GM.gameState.ToString() == "Pause") {
+		if(GM.gameState == GameState.Pause) {
 			GM.SetGameState(GameState.Resume);
 		}
 
