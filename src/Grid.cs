@@ -1091,7 +1091,7 @@ public class Grid : MonoBehaviour {
 	/// blocked, any free turn earned is cancelled.
 	/// </summary>
 	void movePlayerPawn (int hPlayerPawn) {
-		int gStatus = 0;
+		int moveStatus = 0;
 		int pawnsAtHome = 0;
 		int blockedPawns = 0;
 		int startPawn = 0;
@@ -1101,17 +1101,17 @@ public class Grid : MonoBehaviour {
 		}
 		
 		for(int i = startPawn; i < 4; i ++) {
-			gStatus = movePawnToNewbox(GM.nextPlayer, i);
-			if(gStatus != 1) {
+			moveStatus = movePawnToNewbox(GM.nextPlayer, i);
+			if(moveStatus != 1) {
 				/* An opponent pawn was hit, the player earns a free turn */
-				if(gStatus == 2) {
+				if(moveStatus == 2) {
 					GM.freeDiceTurn = GM.freeDiceTurn + 1;
 					showFreeDiceTurnMsg();
 					break;
 				}
 				
 				/* The pawn reached home */
-				if(gStatus == 4) {
+				if(moveStatus == 4) {
 					// The banner is shown once and displayAd marks it shown. Later callers close
 					// it through HandleOnBottomSmallAdClosed.
 					if (GM.displayAd == 0) {
@@ -1134,7 +1134,7 @@ public class Grid : MonoBehaviour {
 					break;
 				}
 				
-				if(gStatus == 0) {
+				if(moveStatus == 0) {
 					break;
 				}
 			} else {
@@ -1519,34 +1519,34 @@ public class Grid : MonoBehaviour {
 	void updateLeaderboardScores() {
 		if (Social.localUser.authenticated) {
 			GM.updateLeaderBoard();
-			int humanPlayer = 0;
-			int damCount = 0;
+			int robotPlayers = 0;
+			int capturingRobots = 0;
 
-			/* If the user has won the game and returned any pawn to home, update the achievment based on the pawn count */
+			/* The human has won: the achievements go by the number of robots, and a clean win is one where no robot captured */
 			for (int i = 0; i < 4; i ++) {
 				if (GM.player[i, 0] == "R") { // Check for robot player
-					humanPlayer = humanPlayer + 1;
+					robotPlayers = robotPlayers + 1;
 					if(GM.player[i, 3] == "Y") {
-						damCount = damCount + 1;
+						capturingRobots = capturingRobots + 1;
 					}
 				}
 			}
-			if(humanPlayer == 3) {
+			if(robotPlayers == 3) {
 				PlayGamesPlatform.Instance.IncrementAchievement ("ACHIEVEMENT_ID_3_PLAYERS_GAME_PLAYED", 1, (bool success) => {
 				});
-				if(damCount == 0){
+				if(capturingRobots == 0){
 					PlayGamesPlatform.Instance.IncrementAchievement ("ACHIEVEMENT_ID_3_PLAYERS_GAME_CLEAN_WIN", 1, (bool success) => {
 					});
 				}
-			} else if(humanPlayer == 1) {
-				if(damCount == 0) {
+			} else if(robotPlayers == 1) {
+				if(capturingRobots == 0) {
 					PlayGamesPlatform.Instance.IncrementAchievement ("ACHIEVEMENT_ID_1_PLAYER_GAME_CLEAN_WIN", 1, (bool success) => {
 					});
 				}
 				PlayGamesPlatform.Instance.IncrementAchievement ("ACHIEVEMENT_ID_1_PLAYER_GAME_PLAYED", 1, (bool success) => {
 				});
-			} else if(humanPlayer == 2) {
-				if(damCount == 0) {
+			} else if(robotPlayers == 2) {
+				if(capturingRobots == 0) {
 					PlayGamesPlatform.Instance.IncrementAchievement ("ACHIEVEMENT_ID_2_PLAYERS_GAME_CLEAN_WIN", 1, (bool success) => {
 					});
 				}
@@ -1935,11 +1935,10 @@ public class Grid : MonoBehaviour {
 		GM.boxNumber[GM.nextPlayer, pawn] = newBoxNumber;
 		
 		if(newBoxNumber == 25) {
-			int robotOutput = 0;
-				robotOutput = checkGameOver();
+			int gameOverStatus = checkGameOver();
 			
 				/* Checking for all the pawns pf the same player to see if the games has been complete */ 
-				if(robotOutput == 1) {
+				if(gameOverStatus == 1) {
 					GM.SetGameState (GameState.GameOver);
 					StartCoroutine (gameOver());
 				} else {
