@@ -1153,9 +1153,7 @@ public class Grid : MonoBehaviour {
 	*****/
 	int createArrows() {
 		int tempBoxMove = 0;
-		int moveValid = 0;
 		int arrowCreated = 0;
-		int tempDice = 0;
 		int tempBoxNumber = 0;
 
 		GM.diceScoreTemp = GM.diceScore;
@@ -1251,10 +1249,8 @@ public class Grid : MonoBehaviour {
 	int whichPawnToMove(int currentPlayer) {
 		int pawnToMove = 0;
 		int Move = 0;
-		int Offset = 0; 
 		int tempCurPawn = 0; 
 		int tempNewboxNumber = 0; 
-		int reAdjust = 0;  
 		int[] evalFactor = new int[4] {9, 9, 9, 9}; 
 		/*
 		 * 0:- Pawn can move to home
@@ -1266,12 +1262,10 @@ public class Grid : MonoBehaviour {
 		 * 5:- Player can make a merge 
 		 */
 
-		reAdjust = 0;
-			for(int i = 0 + Offset; i < 4 + Offset; i++) {
+			for(int i = 0; i < 4; i++) {
 				tempCurPawn = 0;
 
 				if(GM.boxNumber[currentPlayer, i] != 0) {
-					Move = 0;
 					tempNewboxNumber = GM.boxNumber[GM.nextPlayer, i];
 					Move = tempNewboxNumber + GM.diceScore;
 					
@@ -1347,7 +1341,6 @@ public class Grid : MonoBehaviour {
 					smallNum = evalFactor[i];
 				}
 			}
-			reAdjust = 0;
 		return pawnToMove;
 	}
 	
@@ -1558,7 +1551,7 @@ public class Grid : MonoBehaviour {
 
 	/* When the game is over, the gameResult panel text to display based on the status of the pawn, play the sound and initiate displaying the game result based on the player who won by invoking different panels */
 	IEnumerator gameOver() {
-		yield return new WaitForSeconds(GM.diceScore * 1f);
+		yield return new WaitForSeconds(GM.diceScore);
 		GM.SetGameState (GameState.Pause);
 		
 		if(GM.player[GM.nextPlayer, 0] == "H") {
@@ -1589,7 +1582,6 @@ public class Grid : MonoBehaviour {
 	/// and humans pick from the arrows.
 	/// </summary>
 	IEnumerator movePawnWait () {
-		int arrowCheck = 0;
 		int createdArrows = 0;
 		if(GM.diceScore >= 4) {
 			GM.freeDiceTurn = GM.freeDiceTurn + 1;
@@ -1831,7 +1823,6 @@ public class Grid : MonoBehaviour {
 	IEnumerator userTouchMove(int touchedPawn) {
 		/* Calling blinks to activate blinking after the user has touched the pawn by passing 0 */
 		int arrowCreated = 0;
-		int checkArrow = 0;
 
 		StartCoroutine(startBlinks(0));
 
@@ -2005,8 +1996,6 @@ public class Grid : MonoBehaviour {
 			yield return 0;
 		}
 		Time.timeScale = 0.2f;
-		float startTime = Time.time;
-		Vector3 risePos = dicePlayCam.transform.position;
 
         Time.timeScale = 1;
 

@@ -175,10 +175,9 @@ public class LudoGameManager
 	}
 
 	public void AddTestAndroidDevice(){
-		AdRequest request = adRequestBuilder
+		adRequestBuilder
 			.AddTestDevice(AdRequest.TestDeviceSimulator)
-			.AddTestDevice("YOUR_TEST_DEVICE_ID")
-			.Build();
+			.AddTestDevice("YOUR_TEST_DEVICE_ID");
 	}
 
 	/// <summary>
